@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class plupp : MonoBehaviour
+{
+    public AudioSource soundHit;
+
+    void Start()
+    {
+        soundHit = GetComponent<AudioSource>();
+    }
+    /// <summary>
+    /// Ground contact stays silent; every other hit plays the sound.
+    /// </summary>
+    void OnCollisionEnter(Collision col)
+    {
+        if(col.gameObject.tag != "Ground")
+        soundHit.Play();
+    }
+}
