@@ -26,7 +26,7 @@ public class ObjectFollow : MonoBehaviour
         Cursor.visible = false;
         rb = GetComponent<Rigidbody>();
     }
-    void FixedUpdate()
+    void Update()
     {
         if(Input.GetKeyDown(KeyCode.Escape))
         {
@@ -42,6 +42,9 @@ public class ObjectFollow : MonoBehaviour
                 Cursor.visible = false;
             }
         }
+    }
+    void FixedUpdate()
+    {
         if(Input.GetMouseButton(1) || Input.GetMouseButton(0))
         {
             // Skips the first held frame, so movement starts only from the second physics step of

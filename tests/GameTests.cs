@@ -64,6 +64,9 @@ public class GameTests
     public void EscapeTogglesCursor()
     {
         Assert.Contains("cursor None shown", Play("click start", "esc"));
+        // A frame with two physics steps.
+        Input.keyDown = KeyCode.Escape;
+        GameObject.Find("player").SendMessage("FixedUpdate");
         Assert.Contains("cursor Locked hidden", Play("esc"));
     }
 
