@@ -3,8 +3,6 @@ using UnityEngine.SceneManagement;
 
 public class unloadScene : MonoBehaviour
 {
-    static string GetStaticSceneName(GameObject gameObject) => gameObject.scene.name;
-
     /// <summary>
     /// Unloads the piece this object belongs to once the player leaves its trigger.
     /// </summary>
@@ -12,7 +10,7 @@ public class unloadScene : MonoBehaviour
     {
         if(col.gameObject.tag == "Player")
         {
-            SceneManager.UnloadSceneAsync(GetStaticSceneName(gameObject));
+            SceneManager.UnloadSceneAsync(gameObject.scene.name);
         }
         Debug.Log("part deleted"); 
     }
