@@ -6,8 +6,6 @@ public class ShowHigh : MonoBehaviour
 {
     public TextMeshProUGUI highScoreText;
     public TextMeshProUGUI lastScore;
-    
-    string lastScoreText;
 
     /// <summary>
     /// Both values default to 0 before any run has saved them.
