@@ -48,7 +48,7 @@ public static class Program
         player.AddComponent<Rigidbody>();
         player.AddComponent<Collider>();
         player.AddComponent<AudioSource>();
-        player.AddComponent<plupp>();
+        player.AddComponent<HitSound>();
         player.AddComponent<LevelLoader>();
         player.AddComponent<ObjectFollow>().toShake = camera;
         ScoreCount score = player.AddComponent<ScoreCount>();

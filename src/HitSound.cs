@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class plupp : MonoBehaviour
+public class HitSound : MonoBehaviour
 {
     public AudioSource soundHit;
 
