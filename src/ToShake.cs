@@ -8,7 +8,7 @@ public class ToShake : MonoBehaviour
     /// </summary>
     public System.Collections.IEnumerator Shake(float duration, float magnitude)
     {
-        Vector3 orignalPosition = transform.position;
+        Vector3 originalPosition = transform.position;
 
         float elapsed = 0.0f;
 
@@ -22,6 +22,6 @@ public class ToShake : MonoBehaviour
 
             yield return 0;
         }
-        transform.position = orignalPosition;
+        transform.position = originalPosition;
     }
 }
