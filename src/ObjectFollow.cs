@@ -36,7 +36,7 @@ public class ObjectFollow : MonoBehaviour
                 Cursor.lockState = CursorLockMode.None;
                 Cursor.visible = true;
             }
-            else if(!toggle)
+            else
             {
                 Cursor.lockState = CursorLockMode.Locked;
                 Cursor.visible = false;
@@ -49,7 +49,7 @@ public class ObjectFollow : MonoBehaviour
         {
             // Skips the first held frame, so movement starts only from the second physics step of
             // a press.
-            if(mDown == true)
+            if(mDown)
             {
                 rb.velocity = new Vector3(Input.GetAxis("Mouse X") * Time.deltaTime * sens * 100, 0, 0);
                 // Re-queried each step because pieces load and unload additively at runtime.
